@@ -1,14 +1,9 @@
 using System;
 using GeneXus.Application;
 using GeneXus.Utils;
-using GeneXus.Search;
 using GeneXus.Http;
-using GeneXus.Data;
 using GeneXus.Data.NTier;
 using GeneXus.Procedure;
-using GeneXus.XML;
-using GeneXus.Webservice;
-using GeneXus.Http.Server;
 using System.Threading;
 
 namespace GeneXus.Programs {

@@ -10,12 +10,6 @@ using System.Text;
 using System.Threading;
 using GeneXus.Application;
 
-namespace GeneXus.Search { }
-namespace GeneXus.Data { }
-namespace GeneXus.XML { }
-namespace GeneXus.Webservice { }
-namespace GeneXus.Http.Server { }
-
 namespace GeneXus.Application {
    public interface IGxSession
    {
